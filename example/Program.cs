@@ -30,9 +30,9 @@ try {
 	Console.WriteLine ($"a Bitmap as a Detector: {e.Message}");
 }
 
-IJavaObject wrapper = (IJavaObject) detector;
-((IDisposable) wrapper).Dispose ();
-((IDisposable) wrapper).Dispose ();
+Java.Lang.Object wrapper = (Java.Lang.Object) detector;
+wrapper.Dispose ();
+wrapper.Dispose ();
 Console.WriteLine ($"a second Dispose is harmless; the wrapper's handle is {wrapper.Handle}");
 
 // A detector written in C#, called from Java.
